@@ -4,19 +4,18 @@ using System.Linq;
 using EnemyPitchPatch;
 using UnityEngine;
 
+// The game's network manager: this machine hosts, or joins another with the argument "client".
+GameNetworkManager.Instance = new GameNetworkManager { isHostingGame = !args.Contains("client") };
+
 // The loader adds the plug-in to an object, so its Awake binds the settings, patches and logs.
 GameObject pluginObject = new GameObject();
 pluginObject.AddComponent<Plugin>();
 
-EnemyAI[] enemies =
-{
-    Game.Spawn<EnemyAI>(),
-    Game.Spawn<JesterAI>(),
-    Game.Spawn<ClaySurgeonAI>(),
-    Game.Spawn<MaskedPlayerEnemy>(),
-};
+JesterAI jester = Game.Spawn<JesterAI>();
+ClaySurgeonAI barber = Game.Spawn<ClaySurgeonAI>();
+MaskedPlayerEnemy masked = Game.Spawn<MaskedPlayerEnemy>();
 
-foreach (EnemyAI enemy in enemies)
+foreach (EnemyAI enemy in new[] { Game.Spawn<EnemyAI>(), jester, barber, masked })
 {
     // The engine runs Start once, then Update each frame.
     enemy.Start();
@@ -26,6 +25,12 @@ foreach (EnemyAI enemy in enemies)
             + string.Join(", ", enemy.GetComponentsInChildren<AudioSource>(true).Select(source => source.pitch))
     );
 }
+
+Console.WriteLine($"JesterAI popUpTimer: {jester.popUpTimer}");
+barber.HourChanged();
+Console.WriteLine(
+    $"ClaySurgeonAI intervals: {barber.currentInterval}, {barber.startingInterval}, {barber.endingInterval}"
+);
 
 // Destroying the object calls the plug-in's OnDestroy, which removes its patches.
 UnityEngine.Object.Destroy(pluginObject);
