@@ -1,5 +1,7 @@
 // The start: plays the plug-in loader's and the game's part, in the folder it is run from.
 using System;
+using System.Collections;
+using System.Collections.Generic;
 using System.Linq;
 using EnemyPitchPatch;
 using UnityEngine;
@@ -20,16 +22,20 @@ foreach (EnemyAI enemy in new[] { Game.Spawn<EnemyAI>(), jester, barber, masked 
     // The engine runs Start once, then Update each frame.
     enemy.Start();
     enemy.Update();
+    AudioSource[] sources = enemy.GetComponentsInChildren<AudioSource>(true);
     Console.WriteLine(
-        $"{enemy.GetType().Name} pitch: "
-            + string.Join(", ", enemy.GetComponentsInChildren<AudioSource>(true).Select(source => source.pitch))
+        $"{enemy.GetType().Name} pitch: {string.Join(", ", sources.Select(source => source.pitch))}"
     );
 }
 
 Console.WriteLine($"JesterAI popUpTimer: {jester.popUpTimer}");
 barber.HourChanged();
 Console.WriteLine(
-    $"ClaySurgeonAI intervals: {barber.currentInterval}, {barber.startingInterval}, {barber.endingInterval}"
+    $"ClaySurgeonAI intervals: {barber.currentInterval}, {barber.startingInterval}, "
+        + barber.endingInterval
+);
+Console.WriteLine(
+    $"MaskedPlayerEnemy killAnimation waits: {string.Join(", ", Game.Run(masked.killAnimation()))}"
 );
 
 // Destroying the object calls the plug-in's OnDestroy, which removes its patches.
@@ -49,5 +55,23 @@ public static class Game
         enemyObject.AddChild(child);
         enemyObject.AddComponent<AudioSource>();
         return enemyObject.AddComponent<T>();
+    }
+
+    /// <summary>
+    /// Runs a coroutine to its end, as the engine does, and returns the length of each wait.
+    /// </summary>
+    public static List<float> Run(IEnumerator coroutine)
+    {
+        List<float> waits = new List<float>();
+
+        while (coroutine.MoveNext())
+        {
+            if (coroutine.Current is WaitForSeconds wait)
+            {
+                waits.Add(wait.Seconds);
+            }
+        }
+
+        return waits;
     }
 }

@@ -25,7 +25,8 @@ namespace BepInEx
         /// </summary>
         protected BaseUnityPlugin()
         {
-            BepInPlugin info = (BepInPlugin)Attribute.GetCustomAttribute(GetType(), typeof(BepInPlugin));
+            BepInPlugin info =
+                (BepInPlugin)Attribute.GetCustomAttribute(GetType(), typeof(BepInPlugin));
             Config = new ConfigFile(Path.Combine("BepInEx", "config", info.GUID + ".cfg"));
         }
 

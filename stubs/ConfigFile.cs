@@ -13,7 +13,7 @@ namespace BepInEx.Configuration
     {
         private readonly string path;
         private readonly Dictionary<(string Section, string Key), string> stored = new();
-        private readonly List<(string Section, string Key, string Description, string Value)> bound = new();
+        private readonly OrderedDictionary<string, StringBuilder> sections = new();
 
         public ConfigFile(string path)
         {
@@ -45,33 +45,31 @@ namespace BepInEx.Configuration
         /// Returns the value stored for the section and key, else the default, and writes the file
         /// again so that every bound entry stands in it.
         /// </summary>
-        public ConfigEntry<T> Bind<T>(string section, string key, T defaultValue, string description)
+        public ConfigEntry<T> Bind<T>(
+            string section,
+            string key,
+            T defaultValue,
+            string description
+        )
         {
             T value = stored.TryGetValue((section, key), out string text)
                 ? (T)Convert.ChangeType(text, typeof(T), CultureInfo.InvariantCulture)
                 : defaultValue;
 
-            bound.Add((section, key, description, Convert.ToString(value, CultureInfo.InvariantCulture)));
-            Save();
-            return new ConfigEntry<T>(value);
-        }
-
-        private void Save()
-        {
-            StringBuilder text = new StringBuilder();
-
-            foreach (IGrouping<string, (string Section, string Key, string Description, string Value)> group in bound.GroupBy(entry => entry.Section))
+            if (!sections.TryGetValue(section, out StringBuilder entries))
             {
-                text.AppendLine($"[{group.Key}]").AppendLine();
-
-                foreach ((string _, string key, string description, string value) in group)
-                {
-                    text.AppendLine($"## {description}").AppendLine($"{key} = {value}").AppendLine();
-                }
+                entries = new StringBuilder();
+                sections.Add(section, entries);
             }
 
+            entries
+                .AppendLine($"## {description}")
+                .AppendLine($"{key} = {Convert.ToString(value, CultureInfo.InvariantCulture)}")
+                .AppendLine();
+
             Directory.CreateDirectory(Path.GetDirectoryName(path));
-            File.WriteAllText(path, text.ToString());
+            File.WriteAllLines(path, sections.Select(pair => $"[{pair.Key}]\n\n{pair.Value}"));
+            return new ConfigEntry<T>(value);
         }
     }
 

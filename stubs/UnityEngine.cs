@@ -90,12 +90,16 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// Calls the component's own method of that name, private ones included, as the engine does.
+        /// Calls the component's own method of that name, private ones included, as the engine
+        /// does.
         /// </summary>
         internal void SendMessage(string methodName)
         {
             GetType()
-                .GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
+                .GetMethod(
+                    methodName,
+                    BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic
+                )
                 ?.Invoke(this, null);
         }
     }

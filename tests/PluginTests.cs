@@ -39,7 +39,7 @@ namespace EnemyPitchPatch.Tests
 
             Load(
                 File.ReadAllLines(ConfigPath)
-                    .Select(line => line.Replace("BarberStepInterval = -1", "BarberStepInterval = 0.5"))
+                    .Select(line => line.Replace("StepInterval = -1", "StepInterval = 0.5"))
                     .ToArray()
             );
 
