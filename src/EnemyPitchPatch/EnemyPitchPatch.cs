@@ -46,9 +46,7 @@ namespace EnemyPitchPatch
 
             // Passing true includes inactive children, so sources enabled later already carry the
             // pitch.
-            AudioSource[] sources = enemy.GetComponentsInChildren<AudioSource>(true);
-
-            foreach (AudioSource source in sources)
+            foreach (AudioSource source in enemy.GetComponentsInChildren<AudioSource>(true))
             {
                 // The write is skipped when the pitch already matches, which keeps the per-frame
                 // Update call cheap.
@@ -65,10 +63,8 @@ namespace EnemyPitchPatch
         /// </summary>
         private static float GetPitch(EnemyAI enemy)
         {
-            string typeName = enemy.GetType().Name;
-
             // Both spider type names read the same Spider entry.
-            return typeName switch
+            return enemy.GetType().Name switch
             {
                 "HoarderBugAI" => EnemyPitchSettings.HoarderBug.Value,
                 "FlowermanAI" => EnemyPitchSettings.Bracken.Value,
