@@ -1,10 +1,7 @@
-using BepInEx;
-using HarmonyLib;
-
 namespace EnemyPitchTimePatch
 {
     /// <summary>
-    /// Constants for a separate plugin identity, used nowhere in the code shown.
+    /// Constants for a separate plugin identity, used nowhere in this plug-in.
     /// </summary>
     public static class MyPluginInfo
     {
